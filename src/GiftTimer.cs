@@ -46,12 +46,12 @@ public class GiftTimer : MonoBehaviour
 
     IEnumerator  Time()
     {
-        // Counts down once per second; 300 shows as "5:0" since seconds are not zero-padded.
-        while (TotalTime >= 0)
+        // Counts down once per second, 300 showing as "5:00", and stops once the gift is ready.
+        while (TotalTime > 0)
         {
             MInt = (TotalTime / 60);
             SInt = TotalTime % 60;
-            this.transform.GetComponent<Text>().text = MInt + ":" + SInt;
+            this.transform.GetComponent<Text>().text = MInt + ":" + SInt.ToString("00");
             yield return new WaitForSeconds(1f);
             TotalTime--;
             if (TotalTime <= 0)
@@ -107,12 +107,9 @@ public class GiftTimer : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("GiftTime") == 4)
         {
-            // Stage 4 increments here and again at the shared increment below, leaving the stored
-            // value at 6, not 5.
             Bank.Instance.CollectMoney(300);
             transform.GetChild(0).gameObject.SetActive(false);
             UIManager.Instance.UpdateMoneyText();
-            PlayerPrefs.SetInt("GiftTime",PlayerPrefs.GetInt("GiftTime")+1);
             transform.parent.gameObject.SetActive(false);
         }
         UIManager.Instance.UpdateMoneyText();
