@@ -61,7 +61,7 @@ namespace UnityEngine
             bool was = activeInHierarchy;
             activeSelf = value;
             if (!was && activeInHierarchy) Enable();
-            PlayerLoop.routines.RemoveAll(r => r.owner != null && !r.owner.gameObject.activeInHierarchy);
+            if (!value) PlayerLoop.routines.RemoveAll(r => r.owner != null && !r.owner.gameObject.activeInHierarchy);
         }
 
         void Enable()
