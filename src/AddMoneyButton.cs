@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// Grants 200 coins only through the ad callback passed to AndroidTool, never directly on click.
 /// </summary>
 public class AddMoneyButton : MonoBehaviour {
-    void OnEnable() {
+    void Start() {
         transform.GetComponent<Button>().onClick.AddListener(AddButtonClick);
     }
 

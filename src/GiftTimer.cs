@@ -120,6 +120,7 @@ public class GiftTimer : MonoBehaviour
             PlayerPrefs.SetInt("GiftTime",PlayerPrefs.GetInt("GiftTime")+1);
         }
         // Restarts the countdown with the TotalTime chosen above for the next stage.
-        StartCoroutine(Time());
+        if (gameObject.activeInHierarchy)
+            StartCoroutine(Time());
     }
 }

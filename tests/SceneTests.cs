@@ -19,9 +19,9 @@ public class SceneTests
     [Fact]
     public void VideoPaysThroughTheActivitysAnswer()
     {
-        var lines = Play("click AddMoney", "click AddMoney");
+        var lines = Play("click AddMoney", "hide AddMoney", "show AddMoney", "click AddMoney");
         Assert.Equal(2, lines.Count(l => l == "Android: ShowVideo(coinvideo)"));
-        Assert.StartsWith("Money=400 ", Screens(lines)[2]);
+        Assert.StartsWith("Money=400 ", Screens(lines)[4]);
     }
 
     [Fact]
